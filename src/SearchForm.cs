@@ -9,7 +9,7 @@ namespace DbTools.Common
     /// <summary>
     /// Implements a document window for searching
     /// </summary>
-    public class SearchForm : LibJasinski.Windows.DocumentWindow
+    public class SearchForm : LibSolteria.Windows.DocumentWindow
     {
         
         private IContainer components = null;
@@ -96,7 +96,7 @@ namespace DbTools.Common
             }
             catch (Exception ex)
             {
-                LibJasinski.Windows.ExceptionHandler.Handle(ex);
+                LibSolteria.Windows.ExceptionHandler.Handle(ex);
             }
         }
 
@@ -110,7 +110,7 @@ namespace DbTools.Common
             {
                 try
                 {
-                    LibJasinski.Windows.BusyPanel.Status = "Searching column definitions";
+                    LibSolteria.Windows.BusyPanel.Status = "Searching column definitions";
                     // Operator combo text ("is" or "contains") is passed as is, so renaming those
                     // items changes what DbEngine.Search receives. This also replaces the grid's
                     // designer binding to uxColumnDefBindingSource with the search result.
@@ -118,12 +118,12 @@ namespace DbTools.Common
                 }
                 catch (Exception ex)
                 {
-                    LibJasinski.Windows.ExceptionHandler.Handle(ex);
+                    LibSolteria.Windows.ExceptionHandler.Handle(ex);
                 }
             }
             finally
             {
-                LibJasinski.Windows.BusyPanel.Hide();
+                LibSolteria.Windows.BusyPanel.Hide();
             }
         }
 
@@ -145,7 +145,7 @@ namespace DbTools.Common
             {
                 try
                 {
-                    LibJasinski.Windows.BusyPanel.Status = "Querying data types";
+                    LibSolteria.Windows.BusyPanel.Status = "Querying data types";
                     // Remember the current type so it can be reselected after the list is
                     // replaced.
                     string type = uxTypeComboBox.Text;
@@ -159,13 +159,13 @@ namespace DbTools.Common
                 }
                 catch (Exception ex)
                 {
-                    LibJasinski.Windows.ExceptionHandler.Handle(ex);
+                    LibSolteria.Windows.ExceptionHandler.Handle(ex);
                 }
             }
             finally
             {
                 // Hide the busy panel on every path, matching Search.
-                LibJasinski.Windows.BusyPanel.Hide();
+                LibSolteria.Windows.BusyPanel.Hide();
             }
         }
 

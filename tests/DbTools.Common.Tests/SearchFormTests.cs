@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace DbTools.Common.Tests
+{
+	public class SearchFormTests
+	{
+		[Fact]
+		public void OpensWithAllTypesAndResetPutsTheOperatorsBack()
+		{
+			TestSettings.Clear();
+			TestSettings.Add("Dev", "db1", "Sales", false, true);
+			using (SearchForm form = new SearchForm())
+			{
+				ComboBox types = TestSettings.Field<ComboBox>(form, "uxTypeComboBox");
+				ComboBox table = TestSettings.Field<ComboBox>(form, "uxTableNameOperatorComboBox");
+				ComboBox column = TestSettings.Field<ComboBox>(form, "uxColumnNameOperatorComboBox");
+				ComboBox environment = TestSettings.Field<ComboBox>(form, "uxEnvironmentComboBox");
+				Assert.Equal("(all)", types.Items[0]);
+				Assert.Equal("(all)", types.Text);
+				Assert.Equal("is", table.Text);
+				Assert.Equal("contains", column.Text);
+				Assert.Equal(1, environment.Items.Count);
+
+				table.SelectedIndex = 1;
+				column.SelectedIndex = 0;
+				TestSettings.Click(TestSettings.Field<Button>(form, "uxResetButton"));
+				Assert.Equal("is", table.Text);
+				Assert.Equal("contains", column.Text);
+			}
+		}
+	}
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Xunit;
+
+namespace DbTools.Common.Tests
+{
+	public class SqlDatabaseWebTests
+	{
+		[Fact]
+		public void GetCommandTextOfStoredProcedureQuotesStringsAndDates()
+		{
+			SqlCommand cmd = new SqlCommand("dbo.Find");
+			cmd.CommandType = CommandType.StoredProcedure;
+			cmd.Parameters.AddWithValue("@name", "it's");
+			cmd.Parameters.AddWithValue("@missing", DBNull.Value);
+			cmd.Parameters.AddWithValue("@when", new DateTime(2024, 3, 5, 14, 7, 9));
+			cmd.Parameters.AddWithValue("@count", 42);
+
+			Assert.Equal("exec dbo.Find 'it''s', NULL, '03/05/2024 02:07:09 PM', 42",
+				SqlDatabaseWeb.GetCommandText(cmd));
+			cmd.CommandType = CommandType.Text;
+			Assert.Equal("dbo.Find", SqlDatabaseWeb.GetCommandText(cmd));
+		}
+
+		[Fact]
+		public void CreateParameterDefaultsToOutputAndSetsOnlyPositiveSizes()
+		{
+			SqlParameter unsized = SqlDatabaseWeb.CreateParameter("@a", SqlDbType.Int);
+			SqlParameter sized = SqlDatabaseWeb.CreateParameter("@b", SqlDbType.NVarChar, 20);
+			SqlParameter valued = SqlDatabaseWeb.CreateParameter("@c", SqlDatabaseWeb.DbNullable<int>(null));
+
+			Assert.Equal(ParameterDirection.Output, unsized.Direction);
+			Assert.Equal(0, unsized.Size);
+			Assert.Equal(20, sized.Size);
+			Assert.Equal(ParameterDirection.Input, valued.Direction);
+			Assert.Equal(DBNull.Value, valued.Value);
+		}
+
+		[Fact]
+		public void GetConnStringFollowsThePerMachineSetting()
+		{
+			string connection = "<connectionStrings><add name='Sales.DEV' connectionString='Data Source=db1' /></connectionStrings>";
+			string setting = "<appSettings><add key='" + SqlDatabaseWeb.GetEnvironmentKey() + "' value='DEV' /></appSettings>";
+
+			Assert.Equal("", GetConnStringWith(connection));
+			Assert.Equal("Data Source=db1", GetConnStringWith(connection + setting));
+		}
+
+		/// <summary>
+		/// GetConnString("Sales") in an application domain whose configuration file holds sections.
+		/// </summary>
+		private static string GetConnStringWith(string sections)
+		{
+			string file = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllText(file, "<configuration>" + sections + "</configuration>");
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+			setup.ConfigurationFile = file;
+			AppDomain domain = AppDomain.CreateDomain("config", null, setup);
+			try
+			{
+				domain.DoCallBack(ReadConnString);
+				return (string)domain.GetData("connString");
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+				System.IO.File.Delete(file);
+			}
+		}
+
+		private static void ReadConnString()
+		{
+			AppDomain.CurrentDomain.SetData("connString", SqlDatabaseWeb.GetConnString("Sales"));
+		}
+	}
+
+	public class ParserTests
+	{
+		[Fact]
+		public void TryParseAndParseEnum()
+		{
+			int number;
+			Assert.True(Parser<int>.TryParse("12", out number));
+			Assert.Equal(12, number);
+			Assert.False(Parser<int>.TryParse("twelve", out number));
+			Assert.Equal(0, number);
+			Assert.Equal(DayOfWeek.Friday, Parser<DayOfWeek>.ParseEnum("Friday"));
+			Assert.Throws<ArgumentException>(() => Parser<DayOfWeek>.ParseEnum("friday"));
+		}
+	}
+}
