@@ -20,13 +20,31 @@ namespace DbTools.Common.Tests
 				Assert.Equal("(all)", types.Text);
 				Assert.Equal("is", table.Text);
 				Assert.Equal("contains", column.Text);
-				Assert.Equal(1, environment.Items.Count);
+				Assert.Single(environment.Items);
 
 				table.SelectedIndex = 1;
 				column.SelectedIndex = 0;
 				TestSettings.Click(TestSettings.Field<Button>(form, "uxResetButton"));
 				Assert.Equal("is", table.Text);
 				Assert.Equal("contains", column.Text);
+			}
+		}
+
+		[Fact]
+		public void SearchButtonFillsTheGridFromTheChosenEnvironment()
+		{
+			TestSettings.Clear();
+			TestSettings.Add("Sample", TestServer.Address, "Sample", false, true);
+			using (SearchForm form = new SearchForm())
+			{
+				TestSettings.Field<ComboBox>(form, "uxEnvironmentComboBox").SelectedIndex = 0;
+				TestSettings.Field<TextBox>(form, "uxTableTextBox").Text = "Customer";
+				TestSettings.Click(TestSettings.Field<Button>(form, "uxSearchButton"));
+
+				DataGridView grid = TestSettings.Field<DataGridView>(form, "uxDataGridView");
+				Assert.Equal(5, grid.Rows.Count);
+				Assert.Equal("CustomerId", grid.Rows[0].Cells[2].Value);
+				Assert.Equal("PK", grid.Rows[0].Cells[6].Value);
 			}
 		}
 	}

@@ -74,6 +74,37 @@ namespace DbTools.Common.Tests
 		{
 			AppDomain.CurrentDomain.SetData("connString", SqlDatabaseWeb.GetConnString("Sales"));
 		}
+
+		private const string CatalogQuery = "select * from sys.objects o inner join sys.columns c on o.object_id = c.object_id";
+
+		[Fact]
+		public void FillsTableRowAndDataSetFromTheServer()
+		{
+			string conn = TestServer.Conn("Second");
+			DataTable table = SqlDatabaseWeb.FillTable(conn, CatalogQuery, 30, CommandType.Text);
+			Assert.Equal("Badge", table.Rows[0]["ColumnName"]);
+			Assert.Equal("nchar(20)", SqlDatabaseWeb.GetFirstRow(conn, CatalogQuery, 30, CommandType.Text)["DataType"]);
+
+			SqlConnection dbConn = SqlDatabaseWeb.OpenConnection(conn);
+			SqlCommand dbCmd = SqlDatabaseWeb.PrepCommand(dbConn, CatalogQuery, 30, CommandType.Text);
+			DataSet ds = SqlDatabaseWeb.FillDataSet(dbCmd);
+			SqlDatabaseWeb.CleanUp(ref dbConn, ref dbCmd);
+			Assert.Equal("Employee", ds.Tables[0].Rows[0]["TableName"]);
+			Assert.Null(dbConn);
+		}
+
+		[Fact]
+		public void StoredProcedureCallThrowsAndReleasesItsConnection()
+		{
+			// With a pool of one, a connection left open would make the next call time out.
+			string conn = TestServer.Conn("Sample") + ";Max Pool Size=1;Connect Timeout=3";
+			for (int i = 0; i < 2; i++)
+			{
+				SqlException ex = Assert.Throws<SqlException>(() => SqlDatabaseWeb.FillTable(conn, "dbo.Missing"));
+				Assert.Equal(2812, ex.Number);
+			}
+			Assert.Equal(12, SqlDatabaseWeb.FillTable(conn, CatalogQuery, 30, CommandType.Text).Rows.Count);
+		}
 	}
 
 	public class ParserTests

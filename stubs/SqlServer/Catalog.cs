@@ -1,0 +1,161 @@
+// Stand-in for SQL Server: one database's catalog, read from a tab-separated file, and the
+// answer to DbEngine's query of sys.objects and sys.columns computed from it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace SqlServer
+{
+	/// <summary>
+	/// The columns of one database's user tables.
+	/// </summary>
+	public class Catalog
+	{
+		/// <summary>
+		/// The result columns, named as the query's aliases; ColumnOrder is the INT one.
+		/// </summary>
+		public static readonly string[] ColumnNames = { "SchemaName", "TableName", "ColumnName",
+			"DataType", "IsNullable", "IsIdentity", "IsPkey", "ColumnOrder", "DefaultValue", "ColumnDesc" };
+		public const int OrderColumn = 7;
+
+		private static readonly string[] Sized = { "char", "nchar", "ntext", "nvarchar", "text", "varchar" };
+		private static readonly string[] Scaled = { "decimal", "float", "numeric", "real" };
+		private readonly List<string[]> _columns = new List<string[]>();
+
+		/// <summary>
+		/// The catalog of database in folder (FOLDER/database.tsv, the name without regard to
+		/// case), or null when there is none.
+		/// </summary>
+		public static Catalog Open(string folder, string database)
+		{
+			string file = Directory.GetFiles(folder, "*.tsv").FirstOrDefault(f =>
+				string.Equals(Path.GetFileNameWithoutExtension(f), database, StringComparison.OrdinalIgnoreCase));
+			if (file == null)
+				return null;
+
+			// Schema, Table, Column, Type, MaxLength, Precision, Scale, Nullable, Identity,
+			// PrimaryKey, Default, Description, after a header line; a column's order is its line
+			// order within its table.
+			Catalog catalog = new Catalog();
+			Dictionary<string, int> order = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+			foreach (string line in File.ReadAllLines(file).Skip(1).Where(l => l.Trim().Length > 0))
+			{
+				string[] f = line.Split('\t').Concat(Enumerable.Repeat("", 12)).Take(12).ToArray();
+				string table = f[0] + "." + f[1];
+				order[table] = order.ContainsKey(table) ? order[table] + 1 : 1;
+				catalog._columns.Add(f.Concat(new[] { order[table].ToString() }).ToArray());
+			}
+			return catalog;
+		}
+
+		/// <summary>
+		/// Whether statement reads sys.objects and sys.columns.
+		/// </summary>
+		public static bool Reads(string statement)
+		{
+			return statement.IndexOf("sys.objects", StringComparison.OrdinalIgnoreCase) >= 0
+				&& statement.IndexOf("sys.columns", StringComparison.OrdinalIgnoreCase) >= 0;
+		}
+
+		/// <summary>
+		/// The rows DbEngine's query asks for: its fixed rules, the filter lines found in
+		/// statement with their parameters, ordered by TableName, SchemaName, ColumnOrder.
+		/// </summary>
+		public List<object[]> Query(string statement, IDictionary<string, string> parameters)
+		{
+			string text = Regex.Replace(statement, @"\s+", " ");
+			IEnumerable<string[]> rows = _columns.Where(c =>
+				!Same(c[3], "sysname") && !Same(c[1], "dtproperties"));
+			rows = Filter(rows, text, parameters, "o.name", "@tableMatch", 1);
+			rows = Filter(rows, text, parameters, "c.name", "@columnMatch", 2);
+			if (text.IndexOf("and t.name = @dataType", StringComparison.OrdinalIgnoreCase) >= 0)
+			{
+				string type = Value(parameters, "@dataType");
+				rows = rows.Where(c => Same(c[3], type));
+			}
+			return rows.OrderBy(c => c[1], StringComparer.OrdinalIgnoreCase)
+				.ThenBy(c => c[0], StringComparer.OrdinalIgnoreCase)
+				.ThenBy(c => int.Parse(c[12]))
+				.Select(c => new object[] { c[0], c[1], c[2], DataType(c),
+					c[7] == "1" ? "NULL" : "", c[8] == "1" ? "ID" : "", c[9] == "1" ? "PK" : "",
+					int.Parse(c[12]), c[10], c[11] })
+				.ToList();
+		}
+
+		/// <summary>
+		/// Applies "and NAME = PARAMETER" or "and NAME like '%' + PARAMETER + '%'" where
+		/// statement has that line.
+		/// </summary>
+		private static IEnumerable<string[]> Filter(IEnumerable<string[]> rows, string text,
+			IDictionary<string, string> parameters, string name, string parameter, int field)
+		{
+			if (text.IndexOf("and " + name + " = " + parameter, StringComparison.OrdinalIgnoreCase) >= 0)
+			{
+				string match = Value(parameters, parameter);
+				rows = rows.Where(c => Same(c[field], match));
+			}
+			if (text.IndexOf("and " + name + " like '%' + " + parameter + " + '%'", StringComparison.OrdinalIgnoreCase) >= 0)
+			{
+				// '%' + NULL + '%' is NULL, which nothing is like.
+				string match = Value(parameters, parameter);
+				Regex like = Like("%" + match + "%");
+				rows = rows.Where(c => match != null && like.IsMatch(c[field]));
+			}
+			return rows;
+		}
+
+		private static string Value(IDictionary<string, string> parameters, string name)
+		{
+			string value;
+			if (!parameters.TryGetValue(name, out value))
+				throw new ArgumentException("Must declare the scalar variable \"" + name + "\".");
+			return value;
+		}
+
+		/// <summary>
+		/// Equality as the default collation has it: without regard to case or trailing spaces;
+		/// NULL equals nothing.
+		/// </summary>
+		private static bool Same(string a, string b)
+		{
+			return b != null && string.Equals(a.TrimEnd(), b.TrimEnd(), StringComparison.OrdinalIgnoreCase);
+		}
+
+		/// <summary>
+		/// A LIKE pattern (%, _ and [...]) as a regular expression, without regard to case.
+		/// </summary>
+		private static Regex Like(string pattern)
+		{
+			StringBuilder re = new StringBuilder("^");
+			for (int i = 0; i < pattern.Length; i++)
+			{
+				int end = pattern[i] == '[' ? pattern.IndexOf(']', i + 1) : -1;
+				if (pattern[i] == '%')
+					re.Append(".*");
+				else if (pattern[i] == '_')
+					re.Append('.');
+				else if (end > i)
+				{
+					string set = pattern.Substring(i + 1, end - i - 1);
+					re.Append(set.StartsWith("^") ? "[^" + Regex.Escape(set.Substring(1)) : "[" + Regex.Escape(set)).Append(']');
+					i = end;
+				}
+				else
+					re.Append(Regex.Escape(pattern[i].ToString()));
+			}
+			return new Regex(re.Append('$').ToString(), RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		}
+
+		private static string DataType(string[] c)
+		{
+			if (Sized.Contains(c[3]))
+				return c[3] + "(" + c[4] + ")";
+			if (Scaled.Contains(c[3]))
+				return c[3] + "(" + c[5] + "," + c[6] + ")";
+			return c[3];
+		}
+	}
+}
