@@ -258,9 +258,13 @@ namespace DbTools.Common
             ExecuteScalar<T>(SqlCommand cmd)
         {
             T temp;
-            // The scalar is converted to text and parsed back into T. When parsing fails,
-            // default(T) is returned, e.g. 0 for int or null for string, rather than throwing.
-            if (!Parser<T>.TryParse(cmd.ExecuteScalar().ToString(), out temp))
+            // The scalar is converted to text and parsed back into T; text that already is a T,
+            // as for string, comes back as it is. When parsing fails, default(T) is returned,
+            // e.g. 0 for int, rather than throwing.
+            string text = cmd.ExecuteScalar().ToString();
+            if (text is T)
+                temp = (T)(object)text;
+            else if (!Parser<T>.TryParse(text, out temp))
                 temp = default(T);
 
             return temp;

@@ -94,6 +94,14 @@ namespace DbTools.Common.Tests
 		}
 
 		[Fact]
+		public void ExecuteScalarGivesTheFirstValueAsTheWantedType()
+		{
+			string conn = TestServer.Conn("Second");
+			Assert.Equal("hr", SqlDatabaseWeb.ExecuteScalar(conn, CatalogQuery, 30, CommandType.Text));
+			Assert.Equal(0, SqlDatabaseWeb.ExecuteScalar<int>(conn, CatalogQuery, 30, CommandType.Text));
+		}
+
+		[Fact]
 		public void StoredProcedureCallThrowsAndReleasesItsConnection()
 		{
 			// With a pool of one, a connection left open would make the next call time out.
