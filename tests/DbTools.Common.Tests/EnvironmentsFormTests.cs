@@ -44,7 +44,7 @@ namespace DbTools.Common.Tests
 				TestSettings.Click(TestSettings.Field<ToolStripMenuItem>(form, "uxSaveMenuItem"));
 				saved = new MainDataSet();
 				saved.ReadXml(file);
-				Assert.Equal(0, saved.Environment.Rows.Count);
+				Assert.Empty(saved.Environment.Rows);
 			}
 		}
 
