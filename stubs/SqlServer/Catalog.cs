@@ -56,8 +56,7 @@ namespace SqlServer
 		/// </summary>
 		public static bool Reads(string statement)
 		{
-			return statement.IndexOf("sys.objects", StringComparison.OrdinalIgnoreCase) >= 0
-				&& statement.IndexOf("sys.columns", StringComparison.OrdinalIgnoreCase) >= 0;
+			return Has(statement, "sys.objects") && Has(statement, "sys.columns");
 		}
 
 		/// <summary>
@@ -71,7 +70,7 @@ namespace SqlServer
 				!Same(c[3], "sysname") && !Same(c[1], "dtproperties"));
 			rows = Filter(rows, text, parameters, "o.name", "@tableMatch", 1);
 			rows = Filter(rows, text, parameters, "c.name", "@columnMatch", 2);
-			if (text.IndexOf("and t.name = @dataType", StringComparison.OrdinalIgnoreCase) >= 0)
+			if (Has(text, "and t.name = @dataType"))
 			{
 				string type = Value(parameters, "@dataType");
 				rows = rows.Where(c => Same(c[3], type));
@@ -92,12 +91,12 @@ namespace SqlServer
 		private static IEnumerable<string[]> Filter(IEnumerable<string[]> rows, string text,
 			IDictionary<string, string> parameters, string name, string parameter, int field)
 		{
-			if (text.IndexOf("and " + name + " = " + parameter, StringComparison.OrdinalIgnoreCase) >= 0)
+			if (Has(text, "and " + name + " = " + parameter))
 			{
 				string match = Value(parameters, parameter);
 				rows = rows.Where(c => Same(c[field], match));
 			}
-			if (text.IndexOf("and " + name + " like '%' + " + parameter + " + '%'", StringComparison.OrdinalIgnoreCase) >= 0)
+			if (Has(text, "and " + name + " like '%' + " + parameter + " + '%'"))
 			{
 				// '%' + NULL + '%' is NULL, which nothing is like.
 				string match = Value(parameters, parameter);
@@ -105,6 +104,14 @@ namespace SqlServer
 				rows = rows.Where(c => match != null && like.IsMatch(c[field]));
 			}
 			return rows;
+		}
+
+		/// <summary>
+		/// Whether text holds part, without regard to case.
+		/// </summary>
+		private static bool Has(string text, string part)
+		{
+			return text.IndexOf(part, StringComparison.OrdinalIgnoreCase) >= 0;
 		}
 
 		private static string Value(IDictionary<string, string> parameters, string name)

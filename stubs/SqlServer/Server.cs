@@ -357,7 +357,7 @@ namespace SqlServer
 				{
 					int n = Math.Min(PacketSize - 8, data.Length - pos);
 					bool last = pos + n == data.Length;
-					// Header and body go in one write, so that the client reads them together.
+					// Each packet, header and body, goes out in one write.
 					byte[] packet = new byte[n + 8];
 					packet[0] = 0x04;
 					packet[1] = (byte)(last ? 1 : 0);
