@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using LibSolteria.Windows;
 using Xunit;
@@ -35,11 +34,9 @@ namespace DbTools.Common.Tests
 
 				// The user deletes the row: it is selected and the Delete key pressed.
 				grid.Rows[0].Selected = true;
-				typeof(DataGridView).GetMethod("ProcessDeleteKey", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(grid, new object[] { Keys.Delete });
+				TestSettings.Call(grid, "ProcessDeleteKey", Keys.Delete);
 				// Mono's grid deletes the row without raising UserDeletedRow, which .NET's raises.
-				typeof(DataGridView).GetMethod("OnUserDeletedRow", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(grid, new object[] { new DataGridViewRowEventArgs(grid.Rows[0]) });
+				TestSettings.Call(grid, "OnUserDeletedRow", new DataGridViewRowEventArgs(grid.Rows[0]));
 				Assert.True(form.IsDirty);
 				TestSettings.Click(TestSettings.Field<ToolStripMenuItem>(form, "uxSaveMenuItem"));
 				saved = new MainDataSet();

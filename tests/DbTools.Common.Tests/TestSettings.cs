@@ -50,8 +50,16 @@ namespace DbTools.Common.Tests
 		/// </summary>
 		public static void Click(object control)
 		{
-			control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(control, new object[] { EventArgs.Empty });
+			Call(control, "OnClick", EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Calls a protected method of a control, such as the one that raises an event.
+		/// </summary>
+		public static void Call(object control, string method, params object[] args)
+		{
+			control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(control, args);
 		}
 	}
 }
