@@ -84,7 +84,7 @@ namespace DbTools.Common
                 // The previous selection is restored by name; with no prior selection the combo is
                 // left empty.
                 if (environment.Length > 0)
-                    uxEnvironmentComboBox.SelectedItem = environment;
+                    uxEnvironmentComboBox.SelectedValue = environment;
                 else
                     uxEnvironmentComboBox.SelectedIndex = -1;
 

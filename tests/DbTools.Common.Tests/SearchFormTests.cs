@@ -6,10 +6,11 @@ namespace DbTools.Common.Tests
 	public class SearchFormTests
 	{
 		[Fact]
-		public void OpensWithAllTypesAndResetPutsTheOperatorsBack()
+		public void OpensWithAllTypesAndResetKeepsTheEnvironmentAndPutsTheOperatorsBack()
 		{
 			TestSettings.Clear();
 			TestSettings.Add("Dev", "db1", "Sales", false, true);
+			TestSettings.Add("Test", "db2", "Sales", false, true);
 			using (SearchForm form = new SearchForm())
 			{
 				ComboBox types = TestSettings.Field<ComboBox>(form, "uxTypeComboBox");
@@ -20,13 +21,15 @@ namespace DbTools.Common.Tests
 				Assert.Equal("(all)", types.Text);
 				Assert.Equal("is", table.Text);
 				Assert.Equal("contains", column.Text);
-				Assert.Single(environment.Items);
+				Assert.Equal(2, environment.Items.Count);
 
+				environment.SelectedIndex = 1;
 				table.SelectedIndex = 1;
 				column.SelectedIndex = 0;
 				TestSettings.Click(TestSettings.Field<Button>(form, "uxResetButton"));
 				Assert.Equal("is", table.Text);
 				Assert.Equal("contains", column.Text);
+				Assert.Equal("Test", environment.Text);
 			}
 		}
 
