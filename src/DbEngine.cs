@@ -52,7 +52,10 @@ namespace DbTools.Common
 				if (dataType != "(all)") where += "\nand t.name = @dataType";
 
 				// Type names are wrapped in '|' before patindex so only whole names match; e.g.
-				// 'char' matches '|char|' but not inside 'varchar', which has its own entry.
+				// 'char' matches '|char|' but not inside 'varchar', which has its own entry. max_length
+				// counts bytes, so nchar and nvarchar show half of it, and -1 shows as max. sys.types
+				// is joined on user_type_id, since types such as nvarchar and sysname share a
+				// system_type_id.
 				string query = @"
 	select distinct
 
@@ -64,7 +67,9 @@ namespace DbTools.Common
 							when patindex('%|' + t.name + '|%',
 													'|char|nchar|ntext|nvarchar|text|varchar|') > 0
 
-								then t.name + '(' + convert(varchar,c.max_length) + ')'
+								then t.name + '(' + case when c.max_length = -1 then 'max'
+									when t.name in ('nchar','nvarchar') then convert(varchar,c.max_length / 2)
+									else convert(varchar,c.max_length) end + ')'
 
 							when patindex('%|' + t.name + '|%',
 													'|decimal|float|numeric|real|') > 0 
@@ -109,7 +114,7 @@ namespace DbTools.Common
 			on o.object_id = c.object_id
 
 		inner join sys.types t 
-			on t.system_type_id = c.system_type_id
+			on t.user_type_id = c.user_type_id
 
 		inner join sys.schemas s
 			on o.schema_id = s.schema_id

@@ -16,7 +16,7 @@ namespace DbTools.Common {
       get { return _ds; }
     }
     
-    public static void Save() {
+    public static bool Save() {
       try {
         string fn = LibSolteria.Windows.Helper.UserConfigFile();
         string p = System.IO.Path.GetDirectoryName(fn);
@@ -24,8 +24,11 @@ namespace DbTools.Common {
         if (!System.IO.Directory.Exists(p))
           System.IO.Directory.CreateDirectory(p);
         _ds.WriteXml(fn);
+        return true;
       } catch (System.Exception ex) {
-        System.Diagnostics.Debug.Print(ex.Message);
+        // The user is told, and false keeps the caller's changes marked unsaved.
+        LibSolteria.Windows.ExceptionHandler.Handle(ex);
+        return false;
       }
     }
     

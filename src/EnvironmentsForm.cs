@@ -97,9 +97,10 @@ namespace DbTools.Common
         public bool
         DoSave(string fileName)
         {
-            // Environments persists its own data. IsDirty is cleared only after Save returns, so a
-            // throwing save leaves the window marked dirty.
-            Environments.Save();
+            // Environments persists its own data and reports a failure itself. IsDirty is cleared
+            // only after a save that succeeded, so a failed save leaves the window marked dirty.
+            if (!Environments.Save())
+                return false;
             IsDirty = false;
             return true;
         }

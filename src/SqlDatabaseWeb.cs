@@ -260,8 +260,9 @@ namespace DbTools.Common
             T temp;
             // The scalar is converted to text and parsed back into T; text that already is a T,
             // as for string, comes back as it is. When parsing fails, default(T) is returned,
-            // e.g. 0 for int, rather than throwing.
-            string text = cmd.ExecuteScalar().ToString();
+            // e.g. 0 for int, rather than throwing. No row gives null, which is no T and parses
+            // to nothing, so default(T) is returned too.
+            string text = cmd.ExecuteScalar()?.ToString();
             if (text is T)
                 temp = (T)(object)text;
             else if (!Parser<T>.TryParse(text, out temp))
@@ -604,7 +605,7 @@ namespace DbTools.Common
 
                             // Parameters are listed by position only, without their names, in
                             // collection order.
-                            if (param.Value == System.DBNull.Value)
+                            if (param.Value == null || param.Value == System.DBNull.Value)
                                 cmdText += "NULL";
                             else
                             {
@@ -628,8 +629,14 @@ namespace DbTools.Common
                                     case DbType.DateTimeOffset:
                                         cmdText += "'";
                                         // Dates use month first and a 12-hour clock with an AM/PM
-                                        // marker, regardless of the current culture.
-                                        cmdText += Convert.ToDateTime(param.Value).ToString("MM/dd/yyyy hh:mm:ss tt");
+                                        // marker, regardless of the current culture; a date with
+                                        // an offset keeps it, and a time of day is hh:mm:ss.
+                                        if (param.Value is TimeSpan)
+                                            cmdText += ((TimeSpan)param.Value).ToString(@"hh\:mm\:ss");
+                                        else if (param.Value is DateTimeOffset)
+                                            cmdText += ((DateTimeOffset)param.Value).ToString("MM/dd/yyyy hh:mm:ss tt zzz");
+                                        else
+                                            cmdText += Convert.ToDateTime(param.Value).ToString("MM/dd/yyyy hh:mm:ss tt");
                                         cmdText += "'";
                                         break;
                                     default:

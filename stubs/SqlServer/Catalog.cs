@@ -23,6 +23,9 @@ namespace SqlServer
 
 		private static readonly string[] Sized = { "char", "nchar", "ntext", "nvarchar", "text", "varchar" };
 		private static readonly string[] Scaled = { "decimal", "float", "numeric", "real" };
+		// Types of sys.types that share one system_type_id.
+		private static readonly string[][] SharedIds = { new[] { "nvarchar", "sysname" },
+			new[] { "geography", "geometry", "hierarchyid" } };
 		private readonly List<string[]> _columns = new List<string[]>();
 
 		/// <summary>
@@ -60,14 +63,19 @@ namespace SqlServer
 		}
 
 		/// <summary>
-		/// The rows DbEngine's query asks for: its fixed rules, the filter lines found in
-		/// statement with their parameters, ordered by TableName, SchemaName, ColumnOrder.
+		/// The rows DbEngine's query asks for: its fixed rules, the join of sys.types, the
+		/// length form and the filter lines found in statement with their parameters, ordered by
+		/// TableName, SchemaName, ColumnOrder.
 		/// </summary>
 		public List<object[]> Query(string statement, IDictionary<string, string> parameters)
 		{
 			string text = Regex.Replace(statement, @"\s+", " ");
-			IEnumerable<string[]> rows = _columns.Where(c =>
-				!Same(c[3], "sysname") && !Same(c[1], "dtproperties"));
+			// A join on system_type_id pairs a column with each type that shares its id.
+			bool bySystemId = Has(text, "t.system_type_id = c.system_type_id");
+			IEnumerable<string[]> rows = _columns.SelectMany(c => (bySystemId ?
+					SharedIds.FirstOrDefault(s => s.Contains(c[3])) : null) ?? new[] { c[3] },
+				(c, type) => c.Take(3).Concat(new[] { type }).Concat(c.Skip(4)).ToArray())
+				.Where(c => !Same(c[3], "sysname") && !Same(c[1], "dtproperties"));
 			rows = Filter(rows, text, parameters, "o.name", "@tableMatch", 1);
 			rows = Filter(rows, text, parameters, "c.name", "@columnMatch", 2);
 			if (Has(text, "and t.name = @dataType"))
@@ -78,7 +86,7 @@ namespace SqlServer
 			return rows.OrderBy(c => c[1], StringComparer.OrdinalIgnoreCase)
 				.ThenBy(c => c[0], StringComparer.OrdinalIgnoreCase)
 				.ThenBy(c => int.Parse(c[12]))
-				.Select(c => new object[] { c[0], c[1], c[2], DataType(c),
+				.Select(c => new object[] { c[0], c[1], c[2], DataType(c, text),
 					c[7] == "1" ? "NULL" : "", c[8] == "1" ? "ID" : "", c[9] == "1" ? "PK" : "",
 					int.Parse(c[12]), c[10], c[11] })
 				.ToList();
@@ -156,8 +164,17 @@ namespace SqlServer
 			return new Regex(re.Append('$').ToString(), RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		}
 
-		private static string DataType(string[] c)
+		/// <summary>
+		/// The type as the query shows it: max_length as it is, or, where text has that form, -1
+		/// as max and nchar and nvarchar in characters.
+		/// </summary>
+		private static string DataType(string[] c, string text)
 		{
+			if (Sized.Contains(c[3]) && c[4] == "-1" && Has(text, "when c.max_length = -1 then 'max'"))
+				return c[3] + "(max)";
+			if ((c[3] == "nchar" || c[3] == "nvarchar") &&
+				Has(text, "when t.name in ('nchar','nvarchar') then convert(varchar,c.max_length / 2)"))
+				return c[3] + "(" + int.Parse(c[4]) / 2 + ")";
 			if (Sized.Contains(c[3]))
 				return c[3] + "(" + c[4] + ")";
 			if (Scaled.Contains(c[3]))

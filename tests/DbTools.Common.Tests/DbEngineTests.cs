@@ -33,6 +33,10 @@ namespace DbTools.Common.Tests
 			Assert.Equal(new object[] { "dbo", "Customer", "Balance", "decimal(10,2)", "", "", "", 5, "((0))", "Amount owed" },
 				all.Rows[4].ItemArray);
 			Assert.Equal("varchar(100)", all.Rows[2]["DataType"]);
+			// nvarchar's length in characters, not bytes, and max; the sysname column left out.
+			Assert.Equal("nvarchar(100)", all.Rows[1]["DataType"]);
+			Assert.Equal("nvarchar(max)", all.Rows[8]["DataType"]);
+			Assert.Equal(new[] { "Customer.Name", "Orders.Notes" }, Columns("Sample", "", "is", "", "contains", "nvarchar"));
 			Assert.Equal("NULL", all.Rows[2]["IsNullable"]);
 
 			Assert.Equal(new[] { "Orders.OrderId", "Orders.CustomerId", "Orders.OrderDate", "Orders.Notes" },

@@ -16,8 +16,11 @@ namespace DbTools.Common.Tests
 			cmd.Parameters.AddWithValue("@missing", DBNull.Value);
 			cmd.Parameters.AddWithValue("@when", new DateTime(2024, 3, 5, 14, 7, 9));
 			cmd.Parameters.AddWithValue("@count", 42);
+			cmd.Parameters.AddWithValue("@at", new TimeSpan(14, 7, 9));
+			cmd.Parameters.AddWithValue("@stamp", new DateTimeOffset(2024, 3, 5, 14, 7, 9, TimeSpan.FromHours(1)));
+			cmd.Parameters.Add(SqlDatabaseWeb.CreateParameter("@out", SqlDbType.Int));
 
-			Assert.Equal("exec dbo.Find 'it''s', NULL, '03/05/2024 02:07:09 PM', 42",
+			Assert.Equal("exec dbo.Find 'it''s', NULL, '03/05/2024 02:07:09 PM', 42, '14:07:09', '03/05/2024 02:07:09 PM +01:00', NULL",
 				SqlDatabaseWeb.GetCommandText(cmd));
 			cmd.CommandType = CommandType.Text;
 			Assert.Equal("dbo.Find", SqlDatabaseWeb.GetCommandText(cmd));
@@ -99,6 +102,14 @@ namespace DbTools.Common.Tests
 			string conn = TestServer.Conn("Second");
 			Assert.Equal("hr", SqlDatabaseWeb.ExecuteScalar(conn, CatalogQuery, 30, CommandType.Text));
 			Assert.Equal(0, SqlDatabaseWeb.ExecuteScalar<int>(conn, CatalogQuery, 30, CommandType.Text));
+
+			// No row: default(T).
+			SqlConnection dbConn = SqlDatabaseWeb.OpenConnection(conn);
+			SqlCommand dbCmd = SqlDatabaseWeb.PrepCommand(dbConn, CatalogQuery + " where 1=1 and o.name = @tableMatch", 30, CommandType.Text);
+			dbCmd.Parameters.AddWithValue("@tableMatch", "None");
+			Assert.Null(SqlDatabaseWeb.ExecuteScalar<string>(dbCmd));
+			Assert.Equal(0, SqlDatabaseWeb.ExecuteScalar<int>(dbCmd));
+			SqlDatabaseWeb.CleanUp(ref dbConn, ref dbCmd);
 		}
 
 		[Fact]
