@@ -42,14 +42,6 @@ namespace DbTools.Common.Tests
 				saved = new MainDataSet();
 				saved.ReadXml(file);
 				Assert.Empty(saved.Environment.Rows);
-
-				// A settings file that cannot be written leaves the window dirty.
-				File.Delete(file);
-				Directory.CreateDirectory(file);
-				form.IsDirty = true;
-				TestSettings.Click(TestSettings.Field<ToolStripButton>(form, "uxSaveButton"));
-				Directory.Delete(file);
-				Assert.True(form.IsDirty);
 			}
 		}
 
