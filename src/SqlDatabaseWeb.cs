@@ -634,9 +634,9 @@ namespace DbTools.Common
                                         if (param.Value is TimeSpan)
                                             cmdText += ((TimeSpan)param.Value).ToString(@"hh\:mm\:ss");
                                         else if (param.Value is DateTimeOffset)
-                                            cmdText += ((DateTimeOffset)param.Value).ToString("MM/dd/yyyy hh:mm:ss tt zzz");
+                                            cmdText += ((DateTimeOffset)param.Value).ToString("MM/dd/yyyy hh:mm:ss tt zzz", System.Globalization.CultureInfo.InvariantCulture);
                                         else
-                                            cmdText += Convert.ToDateTime(param.Value).ToString("MM/dd/yyyy hh:mm:ss tt");
+                                            cmdText += Convert.ToDateTime(param.Value).ToString("MM/dd/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture);
                                         cmdText += "'";
                                         break;
                                     default:
