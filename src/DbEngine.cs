@@ -26,7 +26,7 @@ namespace DbTools.Common
 				// An empty match adds no filter, and an operator other than "is" or "contains"
 				// also adds none, so all tables are searched.
 				if (tableMatch.Length > 0)
-					switch (tableOperator.ToString())
+					switch (tableOperator)
 					{
 						case "is":
 							where += "\nand o.name = @tableMatch";
@@ -37,7 +37,7 @@ namespace DbTools.Common
 					}
 
 				if (columnMatch.Length > 0)
-					switch (columnOperator.ToString())
+					switch (columnOperator)
 					{
 						case "is":
 							where += "\nand c.name = @columnMatch";
