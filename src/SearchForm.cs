@@ -21,8 +21,8 @@ namespace DbTools.Common
         private DataGridViewTextBoxColumn tableNameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn columnNameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn dataTypeDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn isNullableDataGridViewCheckBoxColumn;
-        private DataGridViewTextBoxColumn isIdentityDataGridViewCheckBoxColumn;
+        private DataGridViewTextBoxColumn isNullableDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn isIdentityDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn isPkeyDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn columnOrderDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn defaultValueDataGridViewTextBoxColumn;
@@ -54,7 +54,7 @@ namespace DbTools.Common
         }
 
         /// <summary>
-        /// Implements the handler for the run button's click event
+        /// Implements the handler for the search button's click event
         /// </summary>
         /// <param name="sender">The event sender</param>
         /// <param name="e">The event arguments</param>
@@ -219,8 +219,8 @@ namespace DbTools.Common
             this.tableNameDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.columnNameDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataTypeDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.isNullableDataGridViewCheckBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.isIdentityDataGridViewCheckBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.isNullableDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.isIdentityDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.isPkeyDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.columnOrderDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.defaultValueDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -414,8 +414,8 @@ namespace DbTools.Common
             this.tableNameDataGridViewTextBoxColumn,
             this.columnNameDataGridViewTextBoxColumn,
             this.dataTypeDataGridViewTextBoxColumn,
-            this.isNullableDataGridViewCheckBoxColumn,
-            this.isIdentityDataGridViewCheckBoxColumn,
+            this.isNullableDataGridViewTextBoxColumn,
+            this.isIdentityDataGridViewTextBoxColumn,
             this.isPkeyDataGridViewTextBoxColumn,
             this.columnOrderDataGridViewTextBoxColumn,
             this.defaultValueDataGridViewTextBoxColumn,
@@ -464,27 +464,27 @@ namespace DbTools.Common
             this.dataTypeDataGridViewTextBoxColumn.ReadOnly = true;
             this.dataTypeDataGridViewTextBoxColumn.Width = 56;
             // 
-            // isNullableDataGridViewCheckBoxColumn
+            // isNullableDataGridViewTextBoxColumn
             // 
-            this.isNullableDataGridViewCheckBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-            this.isNullableDataGridViewCheckBoxColumn.DataPropertyName = "IsNullable";
-            this.isNullableDataGridViewCheckBoxColumn.HeaderText = "Null";
-            this.isNullableDataGridViewCheckBoxColumn.Name = "isNullableDataGridViewCheckBoxColumn";
-            this.isNullableDataGridViewCheckBoxColumn.ReadOnly = true;
-            this.isNullableDataGridViewCheckBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.isNullableDataGridViewCheckBoxColumn.ToolTipText = "Nullability";
-            this.isNullableDataGridViewCheckBoxColumn.Width = 50;
+            this.isNullableDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.isNullableDataGridViewTextBoxColumn.DataPropertyName = "IsNullable";
+            this.isNullableDataGridViewTextBoxColumn.HeaderText = "Null";
+            this.isNullableDataGridViewTextBoxColumn.Name = "isNullableDataGridViewTextBoxColumn";
+            this.isNullableDataGridViewTextBoxColumn.ReadOnly = true;
+            this.isNullableDataGridViewTextBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.isNullableDataGridViewTextBoxColumn.ToolTipText = "Nullability";
+            this.isNullableDataGridViewTextBoxColumn.Width = 50;
             // 
-            // isIdentityDataGridViewCheckBoxColumn
+            // isIdentityDataGridViewTextBoxColumn
             // 
-            this.isIdentityDataGridViewCheckBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-            this.isIdentityDataGridViewCheckBoxColumn.DataPropertyName = "IsIdentity";
-            this.isIdentityDataGridViewCheckBoxColumn.HeaderText = "Ident";
-            this.isIdentityDataGridViewCheckBoxColumn.Name = "isIdentityDataGridViewCheckBoxColumn";
-            this.isIdentityDataGridViewCheckBoxColumn.ReadOnly = true;
-            this.isIdentityDataGridViewCheckBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.isIdentityDataGridViewCheckBoxColumn.ToolTipText = "Identity Column";
-            this.isIdentityDataGridViewCheckBoxColumn.Width = 56;
+            this.isIdentityDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.isIdentityDataGridViewTextBoxColumn.DataPropertyName = "IsIdentity";
+            this.isIdentityDataGridViewTextBoxColumn.HeaderText = "Ident";
+            this.isIdentityDataGridViewTextBoxColumn.Name = "isIdentityDataGridViewTextBoxColumn";
+            this.isIdentityDataGridViewTextBoxColumn.ReadOnly = true;
+            this.isIdentityDataGridViewTextBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.isIdentityDataGridViewTextBoxColumn.ToolTipText = "Identity Column";
+            this.isIdentityDataGridViewTextBoxColumn.Width = 56;
             // 
             // isPkeyDataGridViewTextBoxColumn
             // 
