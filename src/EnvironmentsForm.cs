@@ -108,7 +108,7 @@ namespace DbTools.Common
         /// <summary>
         /// Save method for the document window's data.
         /// </summary>
-        /// <param name="fileName"></param>
+        /// <param name="mode"></param>
         /// <returns></returns>
         public DialogResult
         Save(SaveAsMode mode)
